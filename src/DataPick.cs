@@ -619,7 +619,7 @@ namespace JalvaVan
                 var newDatum = new LogDatum()
                 {
                     SerialNo = long.Parse(viewSerial.Text),
-                    ThreeS = long.Parse(threeSText.Text),
+                    QuadaRa = long.Parse(threeSText.Text),
                     Agent = long.Parse(agencyText.Text),
                     Customer = long.Parse(customerText.Text),
                     User = userText.Text,
