@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Linq;
+using System.Security.Cryptography;
 
 using System.Data.SQLite;
 
@@ -22,8 +23,12 @@ namespace JalvaVan
 
         DBServer db = new DBServer();
 
-        public const string passwordAuth = "QUARARELVellara";
-        public const string passwordAgency = "AgencyMode";
+        /// <summary>
+        /// 管理者・代理店パスワードのハッシュ（hashPassword の結果）。パスワードそのものは持たない
+        /// </summary>
+        public const string passwordAuth = "6386EF1E351A15F644746E74CE274F237B76DE670922B9030D5A0759ECA99F24";
+        public const string passwordAgency = "422EFEBFC62D811A966A69766F2BA802C0A97737A6D710ABCCD9BD08032536E1";
+        private static readonly byte[] passwordSalt = Convert.FromBase64String("deIhMi8AFdnpH2rBOHaJfQ==");
 
         private const int WM_DEVICECHANGE = 0x0219;
 
@@ -113,7 +118,7 @@ namespace JalvaVan
             this.Text = "実績抽出";
             this.Text += " ver " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            switch (Properties.Settings.Default.AuthorizedPass)
+            switch (hashPassword(Properties.Settings.Default.AuthorizedPass))
             {
                 //代理店名モード
                 case passwordAgency:
@@ -438,7 +443,7 @@ namespace JalvaVan
         private void time_KeyDown(object sender, KeyEventArgs e)
         {
             //初期化ボタンを表示する
-            initializeButton.Visible = e.Control & e.Shift & Properties.Settings.Default.AuthorizedPass == passwordAuth;
+            initializeButton.Visible = e.Control & e.Shift & hashPassword(Properties.Settings.Default.AuthorizedPass) == passwordAuth;
             //権限変更テキストやボタンを表示する
             authText.Visible = e.Control & e.Shift;
             authButton.Visible = e.Control & e.Shift;
@@ -731,8 +736,8 @@ namespace JalvaVan
                 this.allSetButton
             });
 
-            var isAdmin = Properties.Settings.Default.AuthorizedPass == passwordAuth;
-            var isAgent = Properties.Settings.Default.AuthorizedPass == passwordAgency;
+            var isAdmin = hashPassword(Properties.Settings.Default.AuthorizedPass) == passwordAuth;
+            var isAgent = hashPassword(Properties.Settings.Default.AuthorizedPass) == passwordAgency;
             foreach (var connectedInvisibleControl in connectedInvisibleControls)
             {
                 // Agency and administrator modes show the customer and 3S fields and the full-set
@@ -938,6 +943,17 @@ namespace JalvaVan
             return userText.Text != "" && placeText.Text != "";
         }
 
+        /// <summary>
+        /// パスワードを passwordAuth・passwordAgency と比べるためのハッシュ（PBKDF2, SHA-256）にする
+        /// </summary>
+        private static string hashPassword(string password)
+        {
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password, passwordSalt, 10000, HashAlgorithmName.SHA256))
+            {
+                return BitConverter.ToString(pbkdf2.GetBytes(32)).Replace("-", "");
+            }
+        }
+
         private void viewLogData(List<ViewData> data)
         {
             viewGridData(data);
@@ -965,7 +981,7 @@ namespace JalvaVan
             // at the original column 5.
             dataDg.Columns.RemoveAt(8);
 
-            if (Properties.Settings.Default.AuthorizedPass != passwordAuth)
+            if (hashPassword(Properties.Settings.Default.AuthorizedPass) != passwordAuth)
             {
                 dataDg.Columns.RemoveAt(6);
                 dataDg.Columns.RemoveAt(5);
@@ -1104,7 +1120,7 @@ namespace JalvaVan
             DisplayTitle();
 
             var title = "";
-            switch (authText.Text)
+            switch (hashPassword(authText.Text))
             {
                 case passwordAuth:
                     title = "管理者";

@@ -17,6 +17,10 @@ namespace JalvaVan.Tests
     /// </summary>
     public class FormTests
     {
+        // The program keeps only the hashes of these.
+        private const string AdminPassword = "QUARARELVellara";
+        private const string AgencyPassword = "AgencyMode";
+
         public FormTests()
         {
             Settings.Default.Reset();
@@ -130,7 +134,7 @@ namespace JalvaVan.Tests
         [Fact]
         public void MachineValuesAreSetOneByOneAndAllAtOnceButANonNumberIsRefused()
         {
-            Settings.Default.AuthorizedPass = DataPick.passwordAuth;
+            Settings.Default.AuthorizedPass = AdminPassword;
             FormDriver.Run(driver =>
             {
                 driver.Get<TextBox>("threeSText").Text = "abc";
@@ -158,7 +162,7 @@ namespace JalvaVan.Tests
         [Fact]
         public void ContinuousModePrefillsTheSerialFromTheDailySequence()
         {
-            Settings.Default.AuthorizedPass = DataPick.passwordAuth;
+            Settings.Default.AuthorizedPass = AdminPassword;
             Settings.Default.continuasSetting = true;
             Settings.Default.seqNum = 5;
             Settings.Default.beforeSerialDate = DateTime.Today.AddDays(-1);
@@ -191,7 +195,7 @@ namespace JalvaVan.Tests
                 Assert.True(driver.Get<TextBox>("authText").Visible);
                 Assert.False(driver.Get<Button>("initializeButton").Visible);
 
-                driver.Get<TextBox>("authText").Text = DataPick.passwordAgency;
+                driver.Get<TextBox>("authText").Text = AgencyPassword;
                 driver.Click("authButton");
                 Assert.Contains("代理店モード", driver.Form.Text);
                 Assert.True(driver.Get<TextBox>("customerText").Visible);
@@ -199,13 +203,14 @@ namespace JalvaVan.Tests
                 Assert.False(driver.Get<Button>("disconnectButton").Enabled);
 
                 driver.PressControlShift();
-                driver.Get<TextBox>("authText").Text = DataPick.passwordAuth;
+                driver.Get<TextBox>("authText").Text = AdminPassword;
                 driver.Click("authButton");
                 Assert.Contains("管理者モード", driver.Form.Text);
                 Assert.True(driver.Get<Button>("setSerialButton").Visible);
 
+                // The constant in the program is no password.
                 driver.PressControlShift();
-                driver.Get<TextBox>("authText").Text = "";
+                driver.Get<TextBox>("authText").Text = DataPick.passwordAuth;
                 driver.Click("authButton");
                 Assert.DoesNotContain("モード", driver.Form.Text);
                 Assert.False(driver.Get<TextBox>("customerText").Visible);
@@ -215,7 +220,7 @@ namespace JalvaVan.Tests
         [Fact]
         public void InitialisingSetsTheDeviceUseCountToZero()
         {
-            Settings.Default.AuthorizedPass = DataPick.passwordAuth;
+            Settings.Default.AuthorizedPass = AdminPassword;
             FormDriver.Run(driver =>
             {
                 driver.PressControlShift();
