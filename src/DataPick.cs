@@ -624,9 +624,9 @@ namespace JalvaVan
                 var newDatum = new LogDatum()
                 {
                     SerialNo = long.Parse(viewSerial.Text),
-                    QuadaRa = long.Parse(threeSText.Text),
-                    Agent = long.Parse(agencyText.Text),
-                    Customer = long.Parse(customerText.Text),
+                    QuadaRa = long.Parse(viewThreeS.Text),
+                    Agent = long.Parse(viewAgency.Text),
+                    Customer = long.Parse(viewCustomer.Text),
                     User = userText.Text,
                     Place = placeText.Text,
                     Remarks = remarksText.Text,

@@ -183,6 +183,19 @@ namespace JalvaVan.Tests
                 driver.WaitFor(() => driver.Get<TextBox>("serialText").Text == today + "020");
                 Assert.Equal(today + "000", driver.Get<TextBox>("viewSerial").Text);
                 Assert.Equal("77", driver.Get<TextBox>("agencyText").Text);
+
+                // Logs keep the device's 3S number, not the prefilled box.
+                driver.Get<TextBox>("userText").Text = "tanaka";
+                driver.Get<TextBox>("placeText").Text = "osaka";
+                driver.Click("logGetButton");
+                driver.WaitFor(() => Grid(driver).Count == 1);
+                Assert.Equal("00000056", Grid(driver)[0].ThreeS管理番号);
+            }, device =>
+            {
+                var threeS = new PCommand();
+                threeS.setValue(56);
+                device.Send(threeS);
+                device.RecordUse();
             });
         }
 
