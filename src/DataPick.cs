@@ -200,6 +200,12 @@ namespace JalvaVan
                 return;
             }
 
+            //シリアルNoが未設定の時は何もしない。
+            if (viewSerial.Text.Trim() == "")
+            {
+                return;
+            }
+
             //使用者・使用場所をDBに保存する
             userRegist();
 
@@ -1211,7 +1217,7 @@ namespace JalvaVan
         }
         private void logging(string message)
         {
-            Trace.WriteLine(DateTime.Now.ToString("yyyyMMdd:hhmmss") + ":" + message);
+            Trace.WriteLine(DateTime.Now.ToString("yyyyMMdd:HHmmss") + ":" + message);
             logText.AppendText(message + "\r\n");
         }
         #endregion
