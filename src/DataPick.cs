@@ -742,8 +742,9 @@ namespace JalvaVan
                 this.allSetButton
             });
 
-            var isAdmin = hashPassword(Properties.Settings.Default.AuthorizedPass) == passwordAuth;
-            var isAgent = hashPassword(Properties.Settings.Default.AuthorizedPass) == passwordAgency;
+            var authorizedHash = hashPassword(Properties.Settings.Default.AuthorizedPass);
+            var isAdmin = authorizedHash == passwordAuth;
+            var isAgent = authorizedHash == passwordAgency;
             foreach (var connectedInvisibleControl in connectedInvisibleControls)
             {
                 // Agency and administrator modes show the customer and 3S fields and the full-set
