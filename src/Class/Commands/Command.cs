@@ -33,12 +33,12 @@ namespace JalvaVan.Class.Commands
         /// <summary>
         /// Returns null for a bad frame or an unknown command kind.
         /// </summary>
-        public static Command getCommand(byte[] getBytes)
+        public static Command getCommand(byte[] receivedBytes)
         {
             JalvaVan.Class.Commands.Commands.Utility.ReceiveCommand receive
-                = new Commands.Utility.ReceiveCommand(getBytes);
+                = new Commands.Utility.ReceiveCommand(receivedBytes);
             
-            bool valid = invalidReceivedCommand(receive);
+            bool valid = validReceivedCommand(receive);
 
             if (!valid)
             {
@@ -79,7 +79,7 @@ namespace JalvaVan.Class.Commands
             return null;
         }
 
-        static private bool invalidReceivedCommand(JalvaVan.Class.Commands.Commands.Utility.ReceiveCommand receive)
+        static private bool validReceivedCommand(JalvaVan.Class.Commands.Commands.Utility.ReceiveCommand receive)
         {
             if (receive.First != 0x02
                 || receive.Last != 0x03)
@@ -159,9 +159,9 @@ namespace JalvaVan.Class.Commands
             List<byte> sendCommand = new List<byte>();
             sendCommand.Add(0x02);
 
-            byte[] b_count = Encoding.ASCII.GetBytes(command);
+            byte[] commandBytes = Encoding.ASCII.GetBytes(command);
 
-            sendCommand.AddRange(b_count);
+            sendCommand.AddRange(commandBytes);
 
             // The sum includes the leading 0x02 but not the checksum or ETX.
             string checkSum = GetCheckSum(sendCommand.ToArray());
