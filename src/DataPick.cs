@@ -806,9 +806,9 @@ namespace JalvaVan
                 noneEditableText.ReadOnly = !connected;
             }
 
-            List<TextBox> customerText = new List<TextBox>() { };
-            customerText.Add(this.customerText);
-            foreach (var editableText in customerText)
+            List<TextBox> customerTexts = new List<TextBox>() { };
+            customerTexts.Add(this.customerText);
+            foreach (var editableText in customerTexts)
             {
                 if(!(isAgent | isAdmin)){
                     //非表示では常に操作不可
@@ -939,8 +939,8 @@ namespace JalvaVan
             //ユーザー情報を最新に保存する
             this.userRegist();
 
-            var OriginalMessage = new LCommand();
-            this._commandServer.SendCommand(this.GetPortName(), OriginalMessage);
+            var logCommand = new LCommand();
+            this._commandServer.SendCommand(this.GetPortName(), logCommand);
             logCommandProcessing = true;
         }
 
