@@ -13,7 +13,7 @@ using Xunit;
 namespace JalvaVan.Tests
 {
     /// <summary>
-    /// One test a job, driving the DataPick form with the device stand-in.
+    /// One test per feature of the form, driving DataPick with the device stand-in.
     /// </summary>
     public class FormTests
     {
